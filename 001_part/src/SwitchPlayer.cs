@@ -1,0 +1,24 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class SwitchPlayer : MonoBehaviour
+{
+    [Header("人物相关")]
+    public List<GameObject> players;
+
+    private Animator animator;
+
+    void Start()
+    {
+        animator = GetComponent<Animator>();
+        int index = StartManager.GetPlayerIndex();
+        var controller=players[index].GetComponent<Animator>();
+
+        animator.runtimeAnimatorController = controller.GetComponent<Animator>().runtimeAnimatorController;
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class TriggerTrap : MonoBehaviour
+{
+    public Transform pointTf;
+    public GameObject obj;
+
+    public bool isMove;
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+
+    private void OnTriggerStay2D(Collider2D other)
+    {
+        if (other.tag.Equals("人物"))
+        {
+            var objj = Instantiate(obj, pointTf.position, Quaternion.identity);
+            objj.GetComponent<Bullet>().isMove = isMove;
+            Destroy(gameObject);
+        }
+    }
+}
