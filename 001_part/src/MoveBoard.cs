@@ -22,7 +22,7 @@ public class MoveBoard : MonoBehaviour
     {
         transform.position = Vector2.MoveTowards(transform.position, _point.position, speed * Time.deltaTime);
 
-        if ((Mathf.Abs(_point.position.x) - Mathf.Abs(transform.position.x)) < 0.01)
+        if (Mathf.Abs(_point.position.x - transform.position.x) < 0.01)
         {
             Flip();
         }
