@@ -3,7 +3,6 @@ namespace UnityEngine
 {
     public enum ForceMode2D
     {
-        Force,
         Impulse
     }
 
@@ -13,8 +12,7 @@ namespace UnityEngine
 
         public void AddForce(Vector2 force, ForceMode2D mode)
         {
-            float scale = mode == ForceMode2D.Impulse ? 1 : Time.deltaTime;
-            velocity = new Vector2(velocity.x + force.x * scale, velocity.y + force.y * scale);
+            velocity = new Vector2(velocity.x + force.x, velocity.y + force.y);
         }
 
         private void Update()

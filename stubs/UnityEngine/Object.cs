@@ -8,8 +8,6 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
-
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
             var clone = original.Clone(null);
@@ -43,7 +41,6 @@ namespace UnityEngine
 
         public GameObject(string name)
         {
-            this.name = name;
             transform = new Transform { gameObject = this };
             _all.Add(this);
         }
@@ -88,7 +85,7 @@ namespace UnityEngine
 
         internal GameObject Clone(Transform parent)
         {
-            var clone = new GameObject(name) { tag = tag, activeSelf = activeSelf };
+            var clone = new GameObject(null) { tag = tag, activeSelf = activeSelf };
             clone.transform.parent = parent;
             clone.transform._local = transform._local;
             clone._components.AddRange(_components.Select(c => c.Copy(clone)));
