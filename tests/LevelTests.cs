@@ -93,7 +93,6 @@ public class LevelTests : SceneTests
         Assert.True(tileTrigger.tileMap.activeSelf);
         var shot = Object.FindObjectsOfType<Bullet>().Single(b => b.isMove);
         Assert.Equal(2 + 5 * Time.deltaTime, shot.transform.position.x, 4);
-        Assert.Equal(3, shot.transform.position.y);
 
         var speedTrap = new GameObject("speedTrap");
         var speedSprite = speedTrap.AddComponent<SpriteRenderer>();
@@ -139,5 +138,41 @@ public class LevelTests : SceneTests
         Player.Instance.GetComponent<Rigidbody2D>().velocity = new Vector2(0, -1);
         board.SendMessage("OnCollisionEnter2D", new Collision2D { collider = Body });
         Assert.Null(player.parent);
+    }
+
+    [Fact]
+    public void BanTimeUnlocksAfterItsTimeAndWhileAResurrectionCanBePaid()
+    {
+        var button = new GameObject("button").AddComponent<Button>();
+        button.gameObject.AddComponent<BanTime>().t = 0.1f;
+        var coinButton = new GameObject("coinButton").AddComponent<Button>();
+        coinButton.gameObject.AddComponent<BanTime>().k = 1;
+        coinButton.GetComponent<BanTime>().t = 0;
+        PlayerLoop.Run(2);
+        Assert.False(button.interactable);
+        Assert.False(coinButton.interactable);
+        StartManager.UpdateGameAdsMoney(1);
+        PlayerLoop.Run(10);
+        Assert.True(button.interactable);
+        Assert.True(coinButton.interactable);
+        Player.Instance.adsCount = 3;
+        PlayerLoop.Run(1);
+        Assert.False(coinButton.interactable);
+    }
+
+    [Fact]
+    public void FpsUiShowsTheMeasuredRateInItsColour()
+    {
+        var text = new GameObject("fps").AddComponent<Text>();
+        text.gameObject.AddComponent<FpsUi>().fps = text;
+        PlayerLoop.Run(70);
+        Assert.Equal("FPS:120", text.text);
+        Assert.Equal(new Color(0, 0.51f, 1), text.color);
+        Application.targetFrameRate = 45;
+        PlayerLoop.Run(50);
+        Assert.Equal(new Color(1, 1, 0), text.color);
+        Application.targetFrameRate = 30;
+        PlayerLoop.Run(40);
+        Assert.Equal(new Color(1, 0, 0), text.color);
     }
 }

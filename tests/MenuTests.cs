@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -156,5 +157,49 @@ public class MenuTests : SceneTests
         var font = Object.FindObjectOfType<GameFont>().font;
         Assert.All(Object.FindObjectsOfType<Text>(), text => Assert.Same(font, text.font));
         Assert.True(Object.FindObjectOfType<AudioSource>().isPlaying);
+    }
+
+    [Fact]
+    public void GameRecordListsTenItemsForItsNumber()
+    {
+        var item = new GameObject("item");
+        var label = new GameObject("label");
+        label.AddComponent<Text>().text = "record";
+        label.transform.parent = item.transform;
+        var list = new GameObject("list").AddComponent<GameRecord>();
+        list.obj = item;
+        PlayerLoop.Run(1);
+        Assert.Equal(10, list.transform.childCount);
+        Assert.Equal("record1", list.transform.GetChild(0).gameObject.GetComponentInChildren<Text>().text);
+        list.GetGameRecord(2);
+        PlayerLoop.Run(1);
+        Assert.Equal(10, list.transform.childCount);
+        Assert.Equal("record2", list.transform.GetChild(0).gameObject.GetComponentInChildren<Text>().text);
+    }
+
+    [Fact]
+    public void SmallUiPartsFillSlideAndToggle()
+    {
+        var top = new GameObject("top").AddComponent<TopInfo>();
+        var texts = Enumerable.Range(0, 6).Select(i => new GameObject("text").AddComponent<Text>()).ToArray();
+        (top.index, top.progress, top.time, top.dead, top.reset, top.phone) = (texts[0], texts[1], texts[2], texts[3], texts[4], texts[5]);
+        top.SetText("1", "2", "3", "4", "5", "6");
+        Assert.Equal("123456", string.Concat(texts.Select(text => text.text)));
+
+        var panel = new GameObject("panel").AddComponent<UiAnimation>();
+        panel.width = 4;
+        panel.height = 2;
+        panel.animationTime = 1;
+        PlayerLoop.Run(1);
+        Assert.InRange(panel.transform.position.x, 3.9f, 3.99f);
+        PlayerLoop.Run(70);
+        Assert.Equal(new Vector3(0, 0, 0), panel.transform.position);
+
+        var scene = new GameObject("scene").AddComponent<SceneAnimation>();
+        scene.text = new GameObject("text");
+        scene.Stop();
+        Assert.False(scene.text.activeSelf);
+        scene.Enable();
+        Assert.True(scene.text.activeSelf);
     }
 }
