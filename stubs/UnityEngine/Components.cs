@@ -14,11 +14,6 @@ namespace UnityEngine
         {
             velocity = new Vector2(velocity.x + force.x, velocity.y + force.y);
         }
-
-        private void Update()
-        {
-            transform.position += new Vector3(velocity.x * Time.deltaTime, velocity.y * Time.deltaTime, 0);
-        }
     }
 
     public class Collider2D : Behaviour
