@@ -194,6 +194,11 @@ public class MenuTests : SceneTests
         Assert.InRange(panel.transform.position.x, 3.9f, 3.99f);
         PlayerLoop.Run(70);
         Assert.Equal(new Vector3(0, 0, 0), panel.transform.position);
+        var left = new GameObject("left").AddComponent<UiAnimation>();
+        left.width = -4;
+        left.animationTime = 1;
+        PlayerLoop.Run(70);
+        Assert.Equal(new Vector3(0, 0, 0), left.transform.position);
 
         var scene = new GameObject("scene").AddComponent<SceneAnimation>();
         scene.text = new GameObject("text");

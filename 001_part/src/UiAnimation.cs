@@ -19,7 +19,7 @@ public class UiAnimation : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float time = width > height ? width : height;
+        float time = Mathf.Abs(width) > Mathf.Abs(height) ? Mathf.Abs(width) : Mathf.Abs(height);
         transform.position = Vector2.MoveTowards(transform.position, defaultVector3, time * timeSpeed * Time.deltaTime);
 
     }
