@@ -29,8 +29,8 @@ public class GameRecord : MonoBehaviour
         for (int i = 0; i < 10; i++)
         {
             var item = Instantiate(obj, transform);
-            var tt= item.GetComponentInChildren<Text>();
-            tt.text += "" + v;
+            var text = item.GetComponentInChildren<Text>();
+            text.text += "" + v;
         }
     }
 }

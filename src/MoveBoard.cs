@@ -32,10 +32,10 @@ public class MoveBoard : MonoBehaviour
     {
         float pa = pointA.position.x;
         float pb = pointB.position.x;
-        float l = transform.position.x;
+        float x = transform.position.x;
 
-        pa = Mathf.Abs(l - pa);
-        pb = Mathf.Abs(l - pb);
+        pa = Mathf.Abs(x - pa);
+        pb = Mathf.Abs(x - pb);
 
         _point = pa > pb ? pointA : pointB;
     }

@@ -54,8 +54,8 @@ public class StartManager : MonoBehaviour
 
         var setDefaultLang = "SetDefaultLang";
        
-        int defString = PlayerPrefs.GetInt(setDefaultLang);
-        if (defString == 0)
+        int defaultLangSet = PlayerPrefs.GetInt(setDefaultLang);
+        if (defaultLangSet == 0)
         {
             if (Application.systemLanguage == SystemLanguage.ChineseSimplified)
             {
@@ -124,9 +124,9 @@ public class StartManager : MonoBehaviour
             if (!s.Equals(""))
                 n++;
 
-            var time1 = PlayerPrefs.GetFloat(UiManager.gameTimeStr + i);
-            if (time1 != 0)
-                time += time1;
+            var levelTime = PlayerPrefs.GetFloat(UiManager.gameTimeStr + i);
+            if (levelTime != 0)
+                time += levelTime;
 
         }
 
@@ -143,9 +143,9 @@ public class StartManager : MonoBehaviour
         float time = 0;
         for (int i = 1; i <= UiManager.count; i++)
         {
-            var time1 = PlayerPrefs.GetFloat(UiManager.gameTimeStr + i);
-            if (time1 != 0)
-                time += time1;
+            var levelTime = PlayerPrefs.GetFloat(UiManager.gameTimeStr + i);
+            if (levelTime != 0)
+                time += levelTime;
         }
         return time;
     }
@@ -228,13 +228,13 @@ public class StartManager : MonoBehaviour
 
     void InitAdsAward()
     {
-        var kk = "initAwardMXJ";
+        var initAwardKey = "initAwardMXJ";
         
-        if (PlayerPrefs.GetInt(kk) == 0)
+        if (PlayerPrefs.GetInt(initAwardKey) == 0)
         {
             gameMenu.SetActive(false);
             newUserMenu.SetActive(true);
-            PlayerPrefs.SetInt(kk, 1);
+            PlayerPrefs.SetInt(initAwardKey, 1);
             PlayerPrefs.Save();
         }
     }

@@ -12,9 +12,9 @@ public class SwitchPlayer : MonoBehaviour
     {
         animator = GetComponent<Animator>();
         int index = StartManager.GetPlayerIndex();
-        var controller=players[index].GetComponent<Animator>();
+        var playerAnimator=players[index].GetComponent<Animator>();
 
-        animator.runtimeAnimatorController = controller.GetComponent<Animator>().runtimeAnimatorController;
+        animator.runtimeAnimatorController = playerAnimator.GetComponent<Animator>().runtimeAnimatorController;
     }
 
     void Update()

@@ -20,8 +20,8 @@ public class TriggerTrap : MonoBehaviour
     {
         if (other.tag.Equals("人物"))
         {
-            var objj = Instantiate(obj, pointTf.position, Quaternion.identity);
-            objj.GetComponent<Bullet>().isMove = isMove;
+            var bullet = Instantiate(obj, pointTf.position, Quaternion.identity);
+            bullet.GetComponent<Bullet>().isMove = isMove;
             Destroy(gameObject);
         }
     }

@@ -19,8 +19,8 @@ public class UiAnimation : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float time = Mathf.Abs(width) > Mathf.Abs(height) ? Mathf.Abs(width) : Mathf.Abs(height);
-        transform.position = Vector2.MoveTowards(transform.position, defaultVector3, time * timeSpeed * Time.deltaTime);
+        float distance = Mathf.Abs(width) > Mathf.Abs(height) ? Mathf.Abs(width) : Mathf.Abs(height);
+        transform.position = Vector2.MoveTowards(transform.position, defaultVector3, distance * timeSpeed * Time.deltaTime);
 
     }
 }
