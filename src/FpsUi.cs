@@ -34,7 +34,7 @@ public class FpsUi : MonoBehaviour
         {
             fps.color = new Color(1, 0, 0);
         }
-        this.fps.text = Lang.GetLangText("游戏帧率:","FPS:")+ fpsNum.ToString("000");
+        fps.text = Lang.GetLangText("游戏帧率:","FPS:")+ fpsNum.ToString("000");
     }
     void FPS()
     {

@@ -30,7 +30,7 @@ public class GameRecord : MonoBehaviour
         {
             var item = Instantiate(obj, transform);
             var text = item.GetComponentInChildren<Text>();
-            text.text += "" + v;
+            text.text += v;
         }
     }
 }

@@ -130,8 +130,7 @@ public class StartManager : MonoBehaviour
 
         }
 
-        string gameInfoStr = Lang.GetLangText("通关进度:","game record:") + n + "/" + UiManager.count;
-        gameInfo.text = gameInfoStr;
+        gameInfo.text = Lang.GetLangText("通关进度:","game record:") + n + "/" + UiManager.count;
         gameTime.text = Lang.GetLangText("总计时间:","total time:") + time.ToString("000");
         gameDie.text = Lang.GetLangText("死亡次数:","mortality:") + PlayerPrefs.GetInt(UiManager.die).ToString("000");
         gameRestText.text = Lang.GetLangText("复活次数:","resurrection:") + UiManager.GetAdsCount().ToString("000");

@@ -14,7 +14,7 @@ public class SwitchPlayer : MonoBehaviour
         int index = StartManager.GetPlayerIndex();
         var playerAnimator=players[index].GetComponent<Animator>();
 
-        animator.runtimeAnimatorController = playerAnimator.GetComponent<Animator>().runtimeAnimatorController;
+        animator.runtimeAnimatorController = playerAnimator.runtimeAnimatorController;
     }
 
     void Update()
